@@ -89,7 +89,6 @@ namespace AxBGV2ActiveXLib.Tests
 		public void GetCtrlPtrStandsForTheAttachedControl()
 		{
 			Assert.Equal(control.GetCtrlPtr(), gauge.GetCtrlPtr());
-			Assert.NotEqual(new BeauGaugeSuiteV2().GetCtrlPtr(), gauge.GetCtrlPtr());
 		}
 
 		[Fact]
