@@ -101,8 +101,7 @@ namespace AxBGV2ActiveXLib
 		{
 			if (ocx == null)
 				throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LoadGauge", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
-			System.Int32 returnValue = ocx.LoadGauge(sFilePath);
-			return returnValue;
+			return ocx.LoadGauge(sFilePath);
 		}
 
 		/// <summary>
@@ -119,32 +118,28 @@ namespace AxBGV2ActiveXLib
 		{
 			if (ocx == null)
 				throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetCtrlPtr", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
-			System.Int32 returnValue = ocx.GetCtrlPtr();
-			return returnValue;
+			return ocx.GetCtrlPtr();
 		}
 
 		public virtual System.Int32 SetValue(System.String sName,System.Double fValue)
 		{
 			if (ocx == null)
 				throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SetValue", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
-			System.Int32 returnValue = ocx.SetValue(sName,fValue);
-			return returnValue;
+			return ocx.SetValue(sName,fValue);
 		}
 
 		public virtual System.Int32 AddPlotPoint(System.String sName,System.Double x,System.Double y)
 		{
 			if (ocx == null)
 				throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("AddPlotPoint", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
-			System.Int32 returnValue = ocx.AddPlotPoint(sName,x,y);
-			return returnValue;
+			return ocx.AddPlotPoint(sName,x,y);
 		}
 
 		public virtual System.Int32 ClearPlot()
 		{
 			if (ocx == null)
 				throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("ClearPlot", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
-			System.Int32 returnValue = ocx.ClearPlot();
-			return returnValue;
+			return ocx.ClearPlot();
 		}
 		#endregion
 
